@@ -28,6 +28,7 @@ public class ADSScene : MonoBehaviour, ISXADSListener
         float width = Screen.width;
         float factor = Screen.width / 640f;
 
+        SXPluginSDKMgr.Init();
         SXPluginSDKMgr.InitADS(Resources.Load<TextAsset>("SXADSCfg").text, factor);
 
         SXPluginSDKMgr.SXADSPlugin.Create("banner");
