@@ -55,8 +55,9 @@ namespace com.solsavia.sxpluginsdk
             if (!AdsIsReady(name))
                 return;
             var ad = m_Ads[name];
-            var type = m_Cfg.GetProperty(name).GetProperty("type").GetString();
-            Console.WriteLine("SXPluginSDK: show " + name + " (" + m_Cfg.GetProperty(name).GetProperty("unit").GetString() + ") at " + Place(ad));
+            var cfg = m_Cfg.GetProperty(name);
+            var type = cfg.GetProperty("type").GetString();
+            Console.WriteLine("SXPluginSDK: show " + name + " (" + cfg.GetProperty("unit").GetString() + ") at " + Place(ad));
             m_Listener.Invoke("onAdOpened", name);
             if (type == "interstitial" || type == "rewardedvideo")
             {
