@@ -1,6 +1,6 @@
 // Stand-in for Unity Monetization (UnityEngine.Monetization), an ad service that is not rebuilt here:
-// showing a placement's ad ends at once, Failed when the service was not initialised, else Finished,
-// or Skipped where viewerSkips (set by tests) says that the viewer skips.
+// a placement has no content until the service is initialised; showing its ad ends at once,
+// Skipped where viewerSkips (set by tests) says that the viewer skips, else Finished.
 using System;
 
 namespace UnityEngine.Monetization
@@ -13,7 +13,7 @@ namespace UnityEngine.Monetization
 
         public static void Initialize(string gameId, bool testMode) => isInitialized = true;
 
-        public static ShowAdPlacementContent GetPlacementContent(string placementId) => new ShowAdPlacementContent();
+        public static ShowAdPlacementContent GetPlacementContent(string placementId) => isInitialized ? new ShowAdPlacementContent() : null;
     }
 
     public enum ShowResult { Finished, Skipped, Failed }
@@ -26,6 +26,6 @@ namespace UnityEngine.Monetization
     public class ShowAdPlacementContent
     {
         public void Show(ShowAdCallbacks callbacks) =>
-            callbacks.finishCallback(!Monetization.isInitialized ? ShowResult.Failed : Monetization.viewerSkips ? ShowResult.Skipped : ShowResult.Finished);
+            callbacks.finishCallback(Monetization.viewerSkips ? ShowResult.Skipped : ShowResult.Finished);
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Android (Java) side of the SXPluginSDK ad plug-in, an ad service that is not rebuilt here.
 // It serves the ads that its config names, answers each call through the listener as the plug-in would,
-// and writes one line for each ad it shows, hides or moves, with the place.
+// and writes one line for each ad it shows, hides or moves, with the place. A rewarded video is watched
+// to its end unless viewerSkips (set by tests) says that the viewer closes it.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -20,6 +21,8 @@ namespace com.solsavia.sxpluginsdk
             public bool loaded, shown;
             public int x, y;
         }
+
+        public static bool viewerSkips;
 
         readonly JsonElement m_Cfg;
         readonly AndroidJavaProxy m_Listener;
@@ -65,8 +68,9 @@ namespace com.solsavia.sxpluginsdk
                 if (type == "rewardedvideo")
                 {
                     m_Listener.Invoke("onAdStarted", name);
-                    m_Listener.Invoke("onAdCompleted", name);
-                    m_Listener.Invoke("onAdRewarded", name, "complete", 1f);
+                    if (!viewerSkips)
+                        m_Listener.Invoke("onAdCompleted", name);
+                    m_Listener.Invoke("onAdRewarded", name, viewerSkips ? "skipped" : "complete", 1f);
                 }
                 m_Listener.Invoke("onAdClosed", name);
             }

@@ -1,4 +1,5 @@
 using System;
+using com.solsavia.sxpluginsdk;
 using SXPluginSDK;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -73,6 +74,10 @@ public class ADSSceneTests
         Assert.Contains("广告关闭： rewardedvideo", Log.Of(() => scene.ClickShowRewardedVideo(() => rewards++)));
         Assert.Equal(1, rewards);
         Assert.True(Plugin.AdsIsReady("rewardedvideo"));
+        SXADS.viewerSkips = true;
+        Log.Of(() => scene.ClickShowRewardedVideo(() => rewards++));
+        SXADS.viewerSkips = false;
+        Assert.Equal(1, rewards);
 
         Plugin.Destory("rewardedvideo");
         var log = Log.Of(() => scene.ClickShowRewardedVideo(() => rewards++));

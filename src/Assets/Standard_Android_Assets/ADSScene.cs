@@ -76,7 +76,6 @@ public class ADSScene : MonoBehaviour, ISXADSListener
         {
             if(mback != null)
             {
-                mback();
                 mback = null;
             }
         }

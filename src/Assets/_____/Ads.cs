@@ -72,7 +72,10 @@ public class Ads : MonoBehaviour
 			playAction.Invoke ();
 		}
 
-		ad.Show(adCallbacks);
+		if (ad == null)
+			HandleShowResult (ShowResult.Failed);
+		else
+			ad.Show(adCallbacks);
 	}
 
 	void HandleShowResult (ShowResult result)
