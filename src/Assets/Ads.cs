@@ -56,16 +56,13 @@ public class Ads : MonoBehaviour
 
 	public void ShowRewardedAd (Action callBack, Action playAction = null)
 	{
-		m_callBack = null;
-
 		m_callBack = callBack;
 
 		ShowAdCallbacks adCallbacks = new ShowAdCallbacks();
 
 		adCallbacks.finishCallback = HandleShowResult;
 
-		ShowAdPlacementContent ad = null;
-		ad = Monetization.GetPlacementContent (placementId) as ShowAdPlacementContent;
+		ShowAdPlacementContent ad = Monetization.GetPlacementContent (placementId) as ShowAdPlacementContent;
 
 		if (playAction != null)
 		{

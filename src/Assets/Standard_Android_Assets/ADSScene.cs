@@ -25,7 +25,6 @@ public class ADSScene : MonoBehaviour, ISXADSListener
         }
 
         m_IsInit = true;
-        float width = Screen.width;
         float factor = Screen.width / 640f;
 
         SXPluginSDKMgr.Init();
